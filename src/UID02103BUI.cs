@@ -100,7 +100,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "CLASS_CODE";
 
                     _UID02103BV.ZZPanels["UID02103B", "lookup"] = _UID02103BV.ZZLookup;
-                    _UID02103BV.ZZPanels["UID02103B", "column"] = _UID02103BV.ZZLookup;
+                    _UID02103BV.ZZPanels["UID02103B", "column"] = _UID02103BV.ZZWebOption;
 
                 }
             }
