@@ -203,7 +203,7 @@ namespace Ixlelin.UserPanel
 
             QueryRows objQueryRows = new QueryRows(Trans);
             objQueryRows.CommandText = objQLite.SQLStatement;
-            objQueryRows.Top = 10;
+            objQueryRows.Top = objSQLStatement.Restrict;
             objQueryRows.Open();
 
             Wxf objWxf = new Wxf();
@@ -268,20 +268,22 @@ namespace Ixlelin.UserPanel
             {
                 case "FIRST":
                     objRetrieveEntity.OrderBy("CLASS_CODE", bOrderByAsc);
+                    objRetrieveEntity.OrderBy("WH_CODE", bOrderByAsc);
                     break;
                 case "LAST":
                     objRetrieveEntity.OrderBy("CLASS_CODE", !bOrderByAsc);
+                    objRetrieveEntity.OrderBy("WH_CODE", !bOrderByAsc);
                     break;
                 case "NEXT":
                     if (_Entity.P_DATA == "")
                     {
                         if (bOrderByAsc)
                         {
-                            objCondition.GreaterThan("CLASS_CODE", _Entity.CLASS_CODE);
+                            objCondition.GreaterThan("WH_CODE", _Entity.WH_CODE);
                         }
                         else
                         {
-                            objCondition.LessThan("CLASS_CODE", _Entity.CLASS_CODE);
+                            objCondition.LessThan("WH_CODE", _Entity.WH_CODE);
                         }
                     }
                     else
@@ -296,17 +298,19 @@ namespace Ixlelin.UserPanel
                         }
                     }
                     objRetrieveEntity.OrderBy("CLASS_CODE", bOrderByAsc);
+                    objRetrieveEntity.OrderBy("WH_CODE", bOrderByAsc);
                     break;
                 case "PREV":
                     if (bOrderByAsc)
                     {
-                        objCondition.LessThan("CLASS_CODE", _Entity.CLASS_CODE);
+                        objCondition.LessThan("WH_CODE", _Entity.WH_CODE);
                     }
                     else
                     {
-                        objCondition.GreaterThan("CLASS_CODE", _Entity.CLASS_CODE);
+                        objCondition.GreaterThan("WH_CODE", _Entity.WH_CODE);
                     }
                     objRetrieveEntity.OrderBy("CLASS_CODE", !bOrderByAsc);
+                    objRetrieveEntity.OrderBy("WH_CODE", !bOrderByAsc);
                     break;
                 case "CANCEL":
                     //使用PK讀取
@@ -657,6 +661,10 @@ namespace Ixlelin.UserPanel
             {
                 _Entity.Exceptions.Add(new LogisticException("WH_CODE", "DataMiss", ""));
             }
+            if (_Entity.Exceptions.Count > 0)
+            {
+                return _Entity;
+            }
             _Entity = Verify(_Entity);
 
             if (_Entity.Exceptions.Count > 0)
@@ -672,6 +680,7 @@ namespace Ixlelin.UserPanel
 
             // 增加存取條件判斷
 
+            _DataPermission.TABLE_NAME = "CLAXWHM";
             _DataPermission.UpdateCondition(objCondition);
 
             EntityObject entity_A = Trans.RetrieveEntity(objRetrieveEntity);

@@ -180,6 +180,12 @@ namespace Ixlelin.UserPanel.Tests
             Mapping("A1", "W1");
             Assert.Equal(new[] { "CLASS_CODE DataEOF DataEOF" }, Errors(Page(Parent, "ZZEventArgs=RETRIEVE;NEXT", "Txt_CLAXWHM_WH_CODE=W1")));
             Assert.Equal(new[] { "CLASS_CODE DataBOF DataBOF" }, Errors(Page(Parent, "ZZEventArgs=RETRIEVE;PREV", "Txt_CLAXWHM_WH_CODE=W1")));
+
+            // Within the parent class, browsing moves from warehouse to warehouse.
+            Mapping("A1", "W2");
+            Assert.Equal("W2", Field(Page(Parent, "ZZEventArgs=RETRIEVE;NEXT", "Txt_CLAXWHM_WH_CODE=W1"), "Txt_CLAXWHM_WH_CODE"));
+            Assert.Equal("W1", Field(Page(Parent, "ZZEventArgs=RETRIEVE;PREV", "Txt_CLAXWHM_WH_CODE=W2"), "Txt_CLAXWHM_WH_CODE"));
+            Assert.Equal("W2", Field(Page(Parent, "ZZEventArgs=RETRIEVE;LAST"), "Txt_CLAXWHM_WH_CODE"));
         }
 
         [Fact]
@@ -290,6 +296,12 @@ namespace Ixlelin.UserPanel.Tests
             Assert.Equal("B1", Run("SELECT GROUP_CONCAT(CLASS_CODE) FROM CLAXWHM"));
             Assert.Equal("B1", Field(page, "Txt_CLAXWHM_CLASS_CODE"));
             Assert.Equal("W2", Field(page, "Txt_CLAXWHM_WH_CODE"));
+
+            Mapping("A1", "W1");
+            Mapping("A1", "W2");
+            page = Page(Parent, "ZZEventArgs=DELETE", "Txt_CLAXWHM_CLASS_CODE=A1", "Txt_CLAXWHM_WH_CODE=W1");
+            Assert.Empty(Errors(page));
+            Assert.Equal("W2", Field(page, "Txt_CLAXWHM_WH_CODE"));
         }
 
         [Fact]
@@ -350,6 +362,11 @@ namespace Ixlelin.UserPanel.Tests
             args.Data["V3"] = "9";
             args.Data["T3"] = "CLAXWHM.ACC_CODE01";
             Assert.Empty(Search("U1", args).Wxf.Rows);
+
+            // Top + 1 rows at most, so that the caller sees there are more.
+            for (int i = 0; i < 12; i++)
+                Mapping("C" + i, "W1");
+            Assert.Equal(13, Search("U1", new XEventArgs { Top = 12 }).Wxf.Rows.Count);
         }
     }
 }
