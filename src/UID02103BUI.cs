@@ -43,7 +43,7 @@ namespace Ixlelin.UserPanel
         {
             _XEventArgs.UDEF_CODE = cDefined_Code;
 
-            UID02103BE objEntity = (UID02103BE)_UID02103BV.Entity;
+            UID02103BE objEntity = _UID02103BV.Entity;
 
             if (cDefined_Code == "LOOKUP")
             {
@@ -108,17 +108,17 @@ namespace Ixlelin.UserPanel
             {
                 // ZZEventOpts carries a record key in the PK_DATA layout. Pieces split on '|',
                 // names and values split on '=', and each piece is Base64-decoded first.
-                Spliter m = new Spliter(_UID02103BV.ZZEventOpts);
+                Spliter objSpliter = new Spliter(_UID02103BV.ZZEventOpts);
 
-                m.Separator = '|';
-                m.Separatorb = '=';
-                m.DecodeBase64 = true;
-                m.Split();
+                objSpliter.Separator = '|';
+                objSpliter.Separatorb = '=';
+                objSpliter.DecodeBase64 = true;
+                objSpliter.Split();
 
                 // Only the two key columns are read from the picked key. Every other field comes
                 // from the retrieve below.
-                objEntity.CLASS_CODE = m["CLASS_CODE"];
-                objEntity.WH_CODE = m["WH_CODE"];
+                objEntity.CLASS_CODE = objSpliter["CLASS_CODE"];
+                objEntity.WH_CODE = objSpliter["WH_CODE"];
 
             }
             else if (cDefined_Code == "ACTIVETAB")
@@ -345,7 +345,6 @@ namespace Ixlelin.UserPanel
         {
             _UID02103BV.OnInit(objHttpContext);
 
-            this.DbName = _UID02103BV.DbName;
             this.DbName = _UID02103BV.DbName;
             this.ZZEventArgs = _UID02103BV.ZZEventArgs;
             this.ZZVIEW_STATUS_CODE = _UID02103BV.ZZVIEW_STATUS_CODE;
