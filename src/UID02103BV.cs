@@ -215,7 +215,7 @@ namespace Ixlelin.UserPanel
             _Convert.Trans = Trans;
             _Captions = new ZZCaptions();
             _Captions.DbName = DbName;
-            // 設定 Secuurity 之控管
+            // 設定 Security 之控管
             _DocsPermission.Trans = Trans;
             //
             dbTab _dbTab = new dbTab();
@@ -242,8 +242,8 @@ namespace Ixlelin.UserPanel
             _WebOption.STATUS_CODE = "VIEW";
             _WebOption.VIEW_STATUS_CODE = "VIEW";
             // 可以任意欄位
-            bool _ZZ = _ZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN","YES");
-            if (_ZZ)
+            bool bLookupAnyColumn = _ZZSetting.getBoolean("ZZLOOKUP_ANY_COLUMN","YES");
+            if (bLookupAnyColumn)
             {
                 _WebOption.Add("ZZLOOKUP_ANY_COLUMN" , _Captions.Caption(UID_CODE, "lbl_ZZLOOKUP_ANY_COLUMN"));
                 _WebOption.STATUS_CODE = "HIDDEN";
@@ -717,17 +717,17 @@ if (_DocsPermission.AccessRight(UID_CODE, ZZLOGON_ID, "SECURITY_CODE"))
             objWebPanels.setValue(UID_CODE , "view_status" , _WebCellsPanel.VIEW_STATUS);
 			objWebPanels[UID_CODE , "stage"] = ZZVIEW_STAGEU_CODE;
             //=======================================
-            dbToolbar objName = new dbToolbar();
+            dbToolbar objToolbar = new dbToolbar();
             // The basic toolbar is the only button set passed to the window. The FUNS and PRINT
             // sets built below are processed, but their buttons are not added here.
-            objName.BTNS_CODE = "BASIC;";
-            objName.UID_CODE = UID_CODE;
-            objName.Trans = Trans;
+            objToolbar.BTNS_CODE = "BASIC;";
+            objToolbar.UID_CODE = UID_CODE;
+            objToolbar.Trans = Trans;
             // Button availability follows the entity's status, so Entity must be set before
             // Render.
-            objName.DATA_STATUS_CODE = _UID02103BEntity.DATA_STATUS_CODE;
-            objName.Process();
-            objWebBTNS = objName.XWebBTNS;
+            objToolbar.DATA_STATUS_CODE = _UID02103BEntity.DATA_STATUS_CODE;
+            objToolbar.Process();
+            objWebBTNS = objToolbar.XWebBTNS;
             //==============================================================
             // Data_VFS_Path
             ZZBTNS objBtns = new ZZBTNS();
