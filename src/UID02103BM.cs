@@ -449,11 +449,11 @@ namespace Ixlelin.UserPanel
 
                     if (objEntityContainer.Count > 0)
                     {
-                        Ixlelin.Entity.CLASSTMEntity cLASSTMEntity = (Ixlelin.Entity.CLASSTMEntity)objEntityContainer[0];
-                        if (cLASSTMEntity.Verified)
+                        Ixlelin.Entity.CLASSTMEntity objCLASSTMEntity = (Ixlelin.Entity.CLASSTMEntity)objEntityContainer[0];
+                        if (objCLASSTMEntity.Verified)
                         {
-                            _Entity.CLASS_CODE = cLASSTMEntity.CLASS_CODE;
-                            _Entity.CLASS_NAME01 = cLASSTMEntity.CLASS_NAME01;
+                            _Entity.CLASS_CODE = objCLASSTMEntity.CLASS_CODE;
+                            _Entity.CLASS_NAME01 = objCLASSTMEntity.CLASS_NAME01;
                         }
                         else
                         {
@@ -480,11 +480,11 @@ namespace Ixlelin.UserPanel
 
                     if (objEntityContainer.Count > 0)
                     {
-                        Ixlelin.Entity.WHCDTBMEntity wHCDTBMEntity = (Ixlelin.Entity.WHCDTBMEntity)objEntityContainer[0];
-                        if (wHCDTBMEntity.Verified)
+                        Ixlelin.Entity.WHCDTBMEntity objWHCDTBMEntity = (Ixlelin.Entity.WHCDTBMEntity)objEntityContainer[0];
+                        if (objWHCDTBMEntity.Verified)
                         {
-                            _Entity.WH_CODE = wHCDTBMEntity.WH_CODE;
-                            _Entity.WH_NAME01 = wHCDTBMEntity.WH_NAME01;
+                            _Entity.WH_CODE = objWHCDTBMEntity.WH_CODE;
+                            _Entity.WH_NAME01 = objWHCDTBMEntity.WH_NAME01;
                         }
                         else
                         {
@@ -591,11 +591,11 @@ namespace Ixlelin.UserPanel
 
                 if (objEntityContainer.Count > 0)
                 {
-                    Ixlelin.Entity.CLASSTMEntity cLASSTMEntity = (Ixlelin.Entity.CLASSTMEntity)objEntityContainer[0];
-                    if (cLASSTMEntity.Verified)
+                    Ixlelin.Entity.CLASSTMEntity objCLASSTMEntity = (Ixlelin.Entity.CLASSTMEntity)objEntityContainer[0];
+                    if (objCLASSTMEntity.Verified)
                     {
-                        _Entity.CLASS_CODE = cLASSTMEntity.CLASS_CODE;
-                        _Entity.CLASS_NAME01 = cLASSTMEntity.CLASS_NAME01;
+                        _Entity.CLASS_CODE = objCLASSTMEntity.CLASS_CODE;
+                        _Entity.CLASS_NAME01 = objCLASSTMEntity.CLASS_NAME01;
                     }
                     else
                     {
@@ -622,11 +622,11 @@ namespace Ixlelin.UserPanel
 
                 if (objEntityContainer.Count > 0)
                 {
-                    Ixlelin.Entity.WHCDTBMEntity wHCDTBMEntity = (Ixlelin.Entity.WHCDTBMEntity)objEntityContainer[0];
-                    if (wHCDTBMEntity.Verified)
+                    Ixlelin.Entity.WHCDTBMEntity objWHCDTBMEntity = (Ixlelin.Entity.WHCDTBMEntity)objEntityContainer[0];
+                    if (objWHCDTBMEntity.Verified)
                     {
-                        _Entity.WH_CODE = wHCDTBMEntity.WH_CODE;
-                        _Entity.WH_NAME01 = wHCDTBMEntity.WH_NAME01;
+                        _Entity.WH_CODE = objWHCDTBMEntity.WH_CODE;
+                        _Entity.WH_NAME01 = objWHCDTBMEntity.WH_NAME01;
                     }
                     else
                     {
@@ -683,11 +683,11 @@ namespace Ixlelin.UserPanel
             _DataPermission.TABLE_NAME = "CLAXWHM";
             _DataPermission.UpdateCondition(objCondition);
 
-            EntityObject entity_A = Trans.RetrieveEntity(objRetrieveEntity);
+            EntityObject objFoundEntity = Trans.RetrieveEntity(objRetrieveEntity);
 
-            if (entity_A != null)
+            if (objFoundEntity != null)
             {
-                Ixlelin.Entity.CLAXWHMEntity objEntity = (Ixlelin.Entity.CLAXWHMEntity)entity_A;
+                Ixlelin.Entity.CLAXWHMEntity objEntity = (Ixlelin.Entity.CLAXWHMEntity)objFoundEntity;
 
                 if (objEntity.Verified)
                 {
@@ -727,11 +727,11 @@ namespace Ixlelin.UserPanel
 
                         if (objEntityContainer.Count > 0)
                         {
-                            Ixlelin.Entity.CLASSTMEntity cLASSTMEntity = (Ixlelin.Entity.CLASSTMEntity)objEntityContainer[0];
-                            if (cLASSTMEntity.Verified)
+                            Ixlelin.Entity.CLASSTMEntity objCLASSTMEntity = (Ixlelin.Entity.CLASSTMEntity)objEntityContainer[0];
+                            if (objCLASSTMEntity.Verified)
                             {
-                                _Entity.CLASS_CODE = cLASSTMEntity.CLASS_CODE;
-                                _Entity.CLASS_NAME01 = cLASSTMEntity.CLASS_NAME01;
+                                _Entity.CLASS_CODE = objCLASSTMEntity.CLASS_CODE;
+                                _Entity.CLASS_NAME01 = objCLASSTMEntity.CLASS_NAME01;
                             }
                             else
                             {
@@ -758,11 +758,11 @@ namespace Ixlelin.UserPanel
 
                         if (objEntityContainer.Count > 0)
                         {
-                            Ixlelin.Entity.WHCDTBMEntity wHCDTBMEntity = (Ixlelin.Entity.WHCDTBMEntity)objEntityContainer[0];
-                            if (wHCDTBMEntity.Verified)
+                            Ixlelin.Entity.WHCDTBMEntity objWHCDTBMEntity = (Ixlelin.Entity.WHCDTBMEntity)objEntityContainer[0];
+                            if (objWHCDTBMEntity.Verified)
                             {
-                                _Entity.WH_CODE = wHCDTBMEntity.WH_CODE;
-                                _Entity.WH_NAME01 = wHCDTBMEntity.WH_NAME01;
+                                _Entity.WH_CODE = objWHCDTBMEntity.WH_CODE;
+                                _Entity.WH_NAME01 = objWHCDTBMEntity.WH_NAME01;
                             }
                             else
                             {
@@ -831,13 +831,13 @@ namespace Ixlelin.UserPanel
 
             _DataPermission.DeleteCondition(objCondition);
 
-            EntityObject entity_A = Trans.RetrieveEntity(objRetrieveEntity);
+            EntityObject objFoundEntity = Trans.RetrieveEntity(objRetrieveEntity);
 
-            if (entity_A != null)
+            if (objFoundEntity != null)
             {
-                if (entity_A.Verified)
+                if (objFoundEntity.Verified)
                 {
-                    Trans.DeleteEntity(entity_A);
+                    Trans.DeleteEntity(objFoundEntity);
                 }
                 else
                 {
@@ -852,7 +852,7 @@ namespace Ixlelin.UserPanel
             return _Entity;
         }
 
-        public UID02103BE UserDefine(XEventArgs cMethod, UID02103BE _Entity)
+        public UID02103BE UserDefine(XEventArgs objEventArgs, UID02103BE _Entity)
         {
             return _Entity;
         }
